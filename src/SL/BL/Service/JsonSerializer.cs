@@ -1,0 +1,35 @@
+using Newtonsoft.Json;
+using SL.BL.Service;
+using SL.Model;
+
+namespace SL.BL.Service
+{
+    public class JsonSerializer : ISerializer
+    {
+
+        #region " Methods "
+
+        /// <summary>
+        /// No settings are passed, so JsonConvert defaults apply.
+        /// </summary>
+        public string Serialize<T>(T data)
+        {
+            return JsonConvert.SerializeObject(data);
+        }
+
+        public T DeSerialize<T>(string data)
+        {
+            return JsonConvert.DeserializeObject<T>(data);
+        }
+
+        /// <summary>
+        /// Reads the reply as ODataModel&lt;T&gt; and returns only its Value.
+        /// </summary>
+        public T OdataDeSerialize<T>(string data)
+        {
+            return JsonConvert.DeserializeObject<ODataModel<T>>(data).Value;
+        }
+
+        #endregion " Methods "
+    }
+}
