@@ -23,11 +23,11 @@ namespace SL.BL.Service
         }
 
         /// <summary>
-        /// Reads the reply as ODataModel&lt;T&gt; and returns only its Value.
+        /// Reads the reply as ODataModel2&lt;T&gt; and returns only its value.
         /// </summary>
         public T OdataDeSerialize<T>(string data)
         {
-            return JsonConvert.DeserializeObject<ODataModel<T>>(data).Value;
+            return JsonConvert.DeserializeObject<ODataModel2<T>>(data).value;
         }
 
         #endregion " Methods "
