@@ -79,7 +79,7 @@ namespace SL.Tests
         }
 
         [Fact]
-        public async Task CustomSendAsyncmobile_PostsFormWithoutToken_SendsBearerAndNoBodyWithToken_AndWrapsRefusal()
+        public async Task CustomSendAsyncmobile_PostsFormWithoutToken_AndWithBearerToken_AndWrapsRefusal()
         {
             using (HttpClient client = new HttpClient())
             {
@@ -96,7 +96,7 @@ namespace SL.Tests
                 Assert.Equal("POST", bearer.Request.HttpMethod);
                 Assert.Null(bearer.Request.Headers["X-Client"]);
                 Assert.Equal("Bearer tok", bearer.Request.Headers["Authorization"]);
-                Assert.Equal("", bearer.Body);
+                Assert.Equal("a=1&b=2", bearer.Body);
 
                 Exception refused = await Assert.ThrowsAsync<Exception>(() => client.CustomSendAsyncmobile(Form(), "http://127.0.0.1:" + FreePort() + "/api", ""));
                 Assert.IsType<HttpRequestException>(refused.InnerException);

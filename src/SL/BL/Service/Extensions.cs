@@ -107,9 +107,7 @@ namespace SL.BL.Service
                     {
                         client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", accesToken);
                         client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
-                        // This path sends no body, so the form data is ignored whenever a token is
-                        // present.
-                        response = await client.PostAsync(url, null);
+                        response = await client.PostAsync(url, data);
                     }   
                 }
                 
