@@ -26,16 +26,16 @@ namespace SL.BL.Service
         public static async Task<HttpResponseMessage> CustomGetAsync(this HttpClient httpClient, string url,
             System.Action<HttpRequestMessage> manipulateData)
         {
-            HttpRequestMessage rurl = new HttpRequestMessage(HttpMethod.Get, url);
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url);
             // The callback runs before timing starts, so header setup is not counted in the
             // measured time.
-            manipulateData(rurl);
+            manipulateData(request);
 
             var sw = Stopwatch.StartNew();
 
             try
             {
-                var response = await httpClient.SendAsync(rurl).ConfigureAwait(false);
+                var response = await httpClient.SendAsync(request).ConfigureAwait(false);
                 sw.Stop();
                 // Elapsed time is added to the response headers so callers can log the duration of
                 // the call.
@@ -57,17 +57,17 @@ namespace SL.BL.Service
           System.Action<HttpRequestMessage> manipulateData)
         {
 
-            HttpRequestMessage rurl = new HttpRequestMessage(m, url);
+            HttpRequestMessage request = new HttpRequestMessage(m, url);
             // The callback runs before Content is assigned, so it cannot change the body or
             // content headers.
-            manipulateData(rurl);
+            manipulateData(request);
            
              
             // StringContent sets a text/plain media type, and the next line replaces it with JSON
             // while keeping the charset.
-            rurl.Content = new StringContent(data);
+            request.Content = new StringContent(data);
 
-            rurl.Content.Headers.ContentType.MediaType = "application/json";
+            request.Content.Headers.ContentType.MediaType = "application/json";
 
            
 
@@ -75,7 +75,7 @@ namespace SL.BL.Service
 
             try
             {
-                var response = await httpClient.SendAsync(rurl).ConfigureAwait(false);
+                var response = await httpClient.SendAsync(request).ConfigureAwait(false);
                 sw.Stop();
                 response.Headers.Add(LoggingConstants.ServiceCallTotalTimeHeader, sw.ElapsedMilliseconds.ToString());
 
