@@ -17,8 +17,7 @@ namespace ServiceLocator.Managers
         public Dictionary<string, string> GetServerList()
         {
             // Keys are server names; ToDictionary throws if two servers share a name.
-            Dictionary<string, string> servers = _SerRepo.Get().Select(a => new SL.Model.Custom.ServerPath() { key = a.Name, value = a.URL }).ToDictionary(a => a.key, a => a.value);
-            return servers;
+            return _SerRepo.Get().Select(a => new SL.Model.Custom.ServerPath() { key = a.Name, value = a.URL }).ToDictionary(a => a.key, a => a.value);
         }
     }
 }
